@@ -11,6 +11,12 @@ public class MessageCenterUserInfoRepository : EfCoreRepository<MessageCenterDbC
         : base(dbContextProvider)
     {
     }
+
+    public override async Task<IQueryable<MessageCenterUserInfo>> WithDetailsAsync()
+    {
+        return (await GetQueryableAsync()).IncludeDetails();
+    }
+
     /// <summary>
     /// GetAsync throws when no profile has this id. The wxId is written as given, so null or empty
     /// clears the chat ID, and such users then drop out of the group queries.

@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.MessageCenter.Records;
+
+public interface IMessageCenterWxRecordRepository : IRepository<MessageCenterWxRecord, Guid>
+{
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.MessageCenter.Users;
+
+public interface IMessageCenterGroupRepository : IRepository<MessageCenterGroup, Guid>
+{
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Zalvotia.Ics.MessageCenter.Users;
+
+public class MessageCenterGroup : Entity<Guid>
+{
+}
