@@ -27,10 +27,10 @@ public class MessageCenterGroupUserRepository : EfCoreRepository<MessageCenterDb
         // group makes that list long.
         var userIds = await AsyncExecuter.ToArrayAsync(query.Where(x => x.GroupId == groupId).Select(x=>x.UserId));
 
-        var query2 = await _userInfoRepository.GetQueryableAsync();
+        var userInfoQuery = await _userInfoRepository.GetQueryableAsync();
 
         // 查询出所有用户
-        return await AsyncExecuter.ToListAsync(query2.Where(x=> !string.IsNullOrEmpty(x.WxId) && userIds.Contains(x.Id)));
+        return await AsyncExecuter.ToListAsync(userInfoQuery.Where(x=> !string.IsNullOrEmpty(x.WxId) && userIds.Contains(x.Id)));
     }
 
     /// <summary>
@@ -42,9 +42,9 @@ public class MessageCenterGroupUserRepository : EfCoreRepository<MessageCenterDb
         var query = await GetQueryableAsync();
         var userIds = await AsyncExecuter.ToArrayAsync(query.Where(x => x.GroupId == groupId).Select(x => x.UserId));
 
-        var query2 = await _userInfoRepository.GetQueryableAsync();
+        var userInfoQuery = await _userInfoRepository.GetQueryableAsync();
 
         // 查询出所有用户
-        return await AsyncExecuter.ToArrayAsync(query2.Where(x => !string.IsNullOrEmpty(x.WxId) && userIds.Contains(x.Id)).Select(x=>x.WxId));
+        return await AsyncExecuter.ToArrayAsync(userInfoQuery.Where(x => !string.IsNullOrEmpty(x.WxId) && userIds.Contains(x.Id)).Select(x=>x.WxId));
     }
 }
